@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CarDespawner : MonoBehaviour
+{
+	public UnityEngine.GameObject TargetCar;
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+		// Refreshed every frame; exit destroys whichever "halang" object this returned, not the
+		// exiting collider.
+		TargetCar = GameObject.FindGameObjectWithTag("halang") as UnityEngine.GameObject;
+	}
+	
+	public virtual void OnTriggerEnter( UnityEngine.Collider car )
+	{
+		var script = (reSpawn)car.gameObject.GetComponent(typeof(reSpawn));
+		script.enabled = true;
+	}
+	
+	public virtual void OnTriggerExit( UnityEngine.Collider car )
+	{
+		var script = (reSpawn)car.gameObject.GetComponent(typeof(reSpawn));
+		script.enabled = false;
+		// Destruction is delayed by one second.
+		GameObject.Destroy(TargetCar.gameObject,1);
+	}
+}

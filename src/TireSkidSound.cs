@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TireSkidSound : MonoBehaviour
+{
+	public UnityEngine.AudioClip SkidClip;
+	
+	public UnityEngine.GameObject bSkid;
+	
+	public string nama;
+	
+	// Use this for initialization
+	public virtual void Start()
+	{
+		bSkid = GameObject.Find("collider") as UnityEngine.GameObject;
+	}
+	
+	// Update is called once per frame
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void OnCollisionEnter( UnityEngine.Collision hi )
+	{
+		if ( hi.gameObject.tag == "ground" )
+		{
+			nama = (hi.gameObject.tag as object).ToString();
+			// Each ground contact adds another AudioSource; bSkid.audio reaches only one.
+			bSkid.AddComponent(typeof(AudioSource));
+			bSkid.audio.clip = SkidClip;
+			bSkid.audio.Play();
+			// Set after Play; the clip then repeats until stopped.
+			bSkid.audio.loop = true;
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class jalanClone1 : MonoBehaviour {
+
+public Transform road;
+public int RoadOffset = 10;
+public float jarak = 0.0f;
+
+public Transform motor;
+
+void Start () {
+motor = GameObject.FindGameObjectWithTag("Player").transform;
+// Distance is measured once here; Update checks this stored value, not the live one.
+jarak = Vector3.Distance(motor.transform.position,road.position);
+}
+
+
+ void Update () {
+	
+ 
+ if(this.jarak<=20)
+ {
+ 		StartCoroutine(relex());
+ }
+ }
+
+ IEnumerator relex () {
+ 		yield return new WaitForSeconds(5);
+		 // Each copy goes ten further than the last: 20, 30, 40 past the road.
+		 RoadOffset = RoadOffset + 10;
+				Instantiate(road, new Vector3(road.position.x, road.position.y, road.position.z + RoadOffset),road.transform.rotation);
+ }
+}

@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class @roadd : MonoBehaviour
+{
+	public Transform prfab;
+	
+	public Transform moto;
+	
+	public float jarak1;
+	
+	public Transform end;
+	
+	// Use this for initialization
+	public virtual void Start()
+	{
+		end = GameObject.FindGameObjectWithTag("End").transform as Transform;
+		moto = GameObject.FindGameObjectWithTag("Player").transform as Transform;
+	}
+	
+	// Update is called once per frame
+	public virtual void Update()
+	{
+		// Clone reads last frame's distance, so the first frame sees jarak1's initial value.
+		clone();
+		jarak();
+	}
+	
+	public virtual void jarak()
+	{
+		jarak1 = Vector3.Distance(moto.position,end.position);
+	}
+	
+	public virtual void clone()
+	{
+		var step = 0;
+		if ( !(jarak1 > 100) )
+		{
+			// step is local, so every clone lands at z = 2000.
+			step++;
+			Instantiate(prfab,new Vector3(0,0,step * 2000f),Quaternion.identity);
+		}
+	}
+}
