@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class MotorbikeController : MonoBehaviour
+public class MotorbikeController : AiEngine
 {
 	public WheelCollider frontLeftWheel;
 	public WheelCollider frontRightWheel;
