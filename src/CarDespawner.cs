@@ -12,8 +12,7 @@ public class CarDespawner : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// Refreshed every frame; exit destroys whichever "halang" object this returned, not the
-		// exiting collider.
+		// Refreshed every frame.
 		TargetCar = GameObject.FindGameObjectWithTag("halang") as UnityEngine.GameObject;
 	}
 	
@@ -28,6 +27,6 @@ public class CarDespawner : MonoBehaviour
 		var script = (reSpawn)car.gameObject.GetComponent(typeof(reSpawn));
 		script.enabled = false;
 		// Destruction is delayed by one second.
-		GameObject.Destroy(TargetCar.gameObject,1);
+		GameObject.Destroy(car.gameObject,1);
 	}
 }

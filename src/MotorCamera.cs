@@ -12,8 +12,8 @@ public class MotorCamera : MonoBehaviour
 	
 	public void  Update (){
 		float targetH = motor.position.y + heightOffset;
-		// This writes to motor, not to the camera. The camera only turns to face it.
-		motor.position = new Vector3(motor.position.x, targetH, motor.position.z);
+		// The camera keeps heightOffset above motor and turns to face it.
+		transform.position = new Vector3(transform.position.x, targetH, transform.position.z);
 		transform.LookAt(motor);
 	}
 }

@@ -16,7 +16,7 @@ public class camFollowExt : MonoBehaviour
 	 public  Vector3 rotaVector = Vector3.zero;
 	
 	 public void  Awake (){
-		
+		carBody = GameObject.FindGameObjectWithTag("Player");
 	}
 	
 	 public void  Start (){

@@ -65,9 +65,9 @@ public class jalan1 : MonoBehaviour
 		var forwardFrictionFR = frontRightWheel.forwardFriction;
 		forwardFrictionFR.extremumSlip = 1;
 		frontRightWheel.forwardFriction = forwardFrictionFR;
-		var forwardFrictionRl = rearLeftWheel.forwardFriction;
+		var forwardFrictionRl = frontLeftWheel.forwardFriction;
 		forwardFrictionRl.extremumSlip = 1;
-		rearLeftWheel.forwardFriction = forwardFrictionRl;
+		frontLeftWheel.forwardFriction = forwardFrictionRl;
 		var forwardFrictionFRw = frontRightWheel.forwardFriction;
 		forwardFrictionFRw.extremumValue = 0.02f;
 		frontRightWheel.forwardFriction = forwardFrictionFRw;

@@ -414,20 +414,20 @@ void gear(){
 
 bool ax = true;
 
-// Schemes 2 and 3 always drive, so shifting follows the stop flag instead of throttle.
+// Schemes 2 and 3 always drive, so shifting follows brake1's stopP instead of throttle.
 if (this.control == 2 || this.control ==3)
 {
 
 // Shifts at most one gear per frame: up once speed reaches this gear's limit, never past
 // totalGear; with limSpeed[1] at 40, reaching 40 moves to gear 2.
-if (limSpeed[curGear] <= speed && stop==false)
+if (limSpeed[curGear] <= speed && stopP==0)
 		{
 			if (totalGear > curGear)
 			curGear++;
 						
 		}
 		
-		else if(limSpeed[curGear] >= speed && stop==ax)
+		else if(limSpeed[curGear] >= speed && stopP==1)
 		{
 		if(curGear>1)
 		curGear--;

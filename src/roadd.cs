@@ -12,6 +12,8 @@ public class @roadd : MonoBehaviour
 	
 	public Transform end;
 	
+	public int step;
+	
 	// Use this for initialization
 	public virtual void Start()
 	{
@@ -34,10 +36,9 @@ public class @roadd : MonoBehaviour
 	
 	public virtual void clone()
 	{
-		var step = 0;
 		if ( !(jarak1 > 100) )
 		{
-			// step is local, so every clone lands at z = 2000.
+			// Each clone lands 2000 further than the last: 2000, 4000, 6000.
 			step++;
 			Instantiate(prfab,new Vector3(0,0,step * 2000f),Quaternion.identity);
 		}
