@@ -77,7 +77,7 @@ namespace Host
 			Quitting();
 		}
 
-		public void Run(int frames)
+		void Run(int frames)
 		{
 			for (int i = 0; i < frames && !Ended; i++)
 			{
@@ -88,7 +88,7 @@ namespace Host
 
 		void Quitting()
 		{
-			if (Engine.QuitCalled && !Ended)
+			if (Engine.quitCalled && !Ended)
 			{
 				output.WriteLine("quit");
 				Ended = true;

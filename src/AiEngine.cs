@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The engine of a computer-driven vehicle, as stopAI switches it off. MotorbikeController drives it.
+/// The engine of a computer-driven vehicle, which stopAI switches off. MotorbikeController is the
+/// one that the AI car carries.
 /// </summary>
 [System.Serializable]
 public class AiEngine : MonoBehaviour

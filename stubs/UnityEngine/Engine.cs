@@ -38,11 +38,6 @@ namespace UnityEngine
 			public int frame;
 		}
 
-		public static bool QuitCalled
-		{
-			get { return quitCalled; }
-		}
-
 		public static void Reset()
 		{
 			foreach (var go in Scene.ToArray())
@@ -289,8 +284,7 @@ namespace UnityEngine
 
 		internal static Type ScriptType(string name)
 		{
-			return AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes())
-				.First(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
+			return typeof(Engine).Assembly.GetTypes().First(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
 		}
 
 		internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
