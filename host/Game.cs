@@ -40,6 +40,7 @@ namespace Host
 			string rest = string.Join(" ", words.Skip(1));
 			string middle = string.Join(" ", words.Skip(1).Take(words.Length - 2));
 			string last = words[words.Length - 1];
+			string second = string.Join(" ", words.Skip(2));
 			switch (words[0])
 			{
 				case "frames": Run(int.Parse(last)); break;
@@ -59,9 +60,9 @@ namespace Host
 					var player = GameObject.FindGameObjectWithTag("Player");
 					player.rigidbody.velocity = player.transform.rotation * Vector3.forward * Number(last);
 					break;
-				case "collide": Both(words[1], string.Join(" ", words.Skip(2)), "OnCollisionEnter", go => new Collision { gameObject = go }); break;
-				case "enter": Both(words[1], string.Join(" ", words.Skip(2)), "OnTriggerEnter", ColliderOf); break;
-				case "exit": Both(words[1], string.Join(" ", words.Skip(2)), "OnTriggerExit", ColliderOf); break;
+				case "collide": Both(words[1], second, "OnCollisionEnter", go => new Collision { gameObject = go }); break;
+				case "enter": Both(words[1], second, "OnTriggerEnter", ColliderOf); break;
+				case "exit": Both(words[1], second, "OnTriggerExit", ColliderOf); break;
 				case "show": Show(rest); break;
 				case "prefs":
 					foreach (var pref in PlayerPrefs.values)
