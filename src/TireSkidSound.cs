@@ -26,7 +26,8 @@ public class TireSkidSound : MonoBehaviour
 		if ( hi.gameObject.tag == "ground" )
 		{
 			nama = (hi.gameObject.tag as object).ToString();
-			// Each ground contact adds another AudioSource; bSkid.audio reaches only one.
+			// The first ground contact adds the AudioSource that later ones reuse.
+			if ( !bSkid.audio )
 			bSkid.AddComponent(typeof(AudioSource));
 			bSkid.audio.clip = SkidClip;
 			bSkid.audio.Play();

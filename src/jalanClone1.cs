@@ -10,9 +10,11 @@ public float jarak = 0.0f;
 
 public Transform motor;
 
+bool tunggu;
+
 void Start () {
 motor = GameObject.FindGameObjectWithTag("Player").transform;
-// Distance is measured once here; Update checks this stored value, not the live one.
+// Update measures it again each frame and starts one copy at a time.
 jarak = Vector3.Distance(motor.transform.position,road.position);
 }
 
@@ -20,8 +22,10 @@ jarak = Vector3.Distance(motor.transform.position,road.position);
  void Update () {
 	
  
- if(this.jarak<=20)
+ jarak = Vector3.Distance(motor.transform.position,road.position);
+ if(this.jarak<=20 && !tunggu)
  {
+ 		tunggu = true;
  		StartCoroutine(relex());
  }
  }
@@ -31,5 +35,6 @@ jarak = Vector3.Distance(motor.transform.position,road.position);
 		 // Each copy goes ten further than the last: 20, 30, 40 past the road.
 		 RoadOffset = RoadOffset + 10;
 				Instantiate(road, new Vector3(road.position.x, road.position.y, road.position.z + RoadOffset),road.transform.rotation);
+		tunggu = false;
  }
 }

@@ -183,6 +183,7 @@ handle.localEulerAngles	= hawo;
 				else
 				{
 				front.brakeTorque = 0;
+				if(gasP)
 				rear.brakeTorque = 0;
 				}
 		
@@ -250,10 +251,12 @@ handle.localEulerAngles	= hawo;
 			{
 				rear.brakeTorque = torque[curGear];
 		rear.motorTorque  =0; 
+				stopP =1;
 			}
 			else if (j.phase == TouchPhase.Ended && brake1 != null)
 			{
 				rear.brakeTorque =0; 
+				stopP =0;
 			}
 		}
 	
@@ -318,7 +321,7 @@ void controlGUI(){
 		rear.motorTorque  =0; 
 			}
 			
-			else if (j.phase == TouchPhase.Ended && brake != null)
+			else if (j.phase == TouchPhase.Ended && brake.HitTest(j.position))
 			{
 			rear.brakeTorque =0; 
 			}

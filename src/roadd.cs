@@ -19,12 +19,13 @@ public class @roadd : MonoBehaviour
 	{
 		end = GameObject.FindGameObjectWithTag("End").transform as Transform;
 		moto = GameObject.FindGameObjectWithTag("Player").transform as Transform;
+		jarak();
 	}
 	
 	// Update is called once per frame
 	public virtual void Update()
 	{
-		// Clone reads last frame's distance, so the first frame sees jarak1's initial value.
+		// Clone reads last frame's distance; Start measures the first.
 		clone();
 		jarak();
 	}
@@ -38,9 +39,10 @@ public class @roadd : MonoBehaviour
 	{
 		if ( !(jarak1 > 100) )
 		{
-			// Each clone lands 2000 further than the last: 2000, 4000, 6000.
+			// Each clone lands 2000 further than the last: 2000, 4000, 6000. The next one comes when
+			// the bike is within 100 of this one.
 			step++;
-			Instantiate(prfab,new Vector3(0,0,step * 2000f),Quaternion.identity);
+			end = Instantiate(prfab,new Vector3(0,0,step * 2000f),Quaternion.identity) as Transform;
 		}
 	}
 }

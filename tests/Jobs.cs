@@ -85,6 +85,10 @@ public class Jobs : Play
 		Assert.Equal(10, Find("handle").transform.localEulerAngles.y, 3);
 		Assert.Equal(350, bike.transform.localEulerAngles.z, 3);
 		Assert.True(Find("Camera").transform.position.z > -10);
+		Do("axis Vertical 0", "frames 1");
+		Assert.Equal(5000, bike.rear.brakeTorque);
+		Do("axis Vertical 1", "frames 1");
+		Assert.Equal(0, bike.rear.brakeTorque);
 	}
 
 	[Fact]
@@ -165,11 +169,11 @@ public class Jobs : Play
 	public void SpawnersAddAndDropPieces()
 	{
 		Ride();
-		Assert.Equal(new[] { 2000f }, All("jalanEnd").Select(p => p.transform.position.z));
+		Assert.Empty(All("jalanEnd"));
 		Do("wait 5.1");
 		Assert.Equal(new[] { 100f, 150f }, All("segment").Select(p => p.transform.position.z));
 		Assert.Equal(2, All("platform").Length);
-		Assert.Equal(new[] { 15f, 35f, 45f }, All("jalan2").Take(3).Select(p => p.transform.position.z));
+		Assert.Equal(new[] { 15f, 35f }, All("jalan2").Select(p => p.transform.position.z));
 		Do("wait 5");
 		Assert.Null(Find("seg1"));
 		Assert.Null(Find("Terrain"));

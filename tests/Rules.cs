@@ -59,6 +59,10 @@ public class Rules : Play
 		Assert.Equal(2, bike.curGear);
 		Do("touch brake1 stationary", "frames 2");
 		Assert.Equal(1, bike.curGear);
+		Do("touch brake1 ended", "frames 1", "pref control 3", "release", "frames 2");
+		Assert.Equal(2, bike.curGear);
+		Do("touch brake1 stationary", "frames 2");
+		Assert.Equal(1, bike.curGear);
 	}
 
 	[Fact]
@@ -158,8 +162,8 @@ public class Rules : Play
 	{
 		Ride();
 		Do("speed 1000", "wait 1.85", "speed 0", "frames 2");
-		var ends = All("jalanEnd").Select(p => p.transform.position.z).ToArray();
-		Assert.True(ends.Length > 2);
-		Assert.Equal(ends.Select((z, i) => 2000f * (i + 1)), ends);
+		Assert.Equal(new[] { 2000f }, All("jalanEnd").Select(p => p.transform.position.z));
+		Do("speed 1000", "wait 0.1", "speed 0", "frames 2");
+		Assert.Equal(new[] { 2000f, 4000f }, All("jalanEnd").Select(p => p.transform.position.z));
 	}
 }
