@@ -14,14 +14,13 @@ bool tunggu;
 
 void Start () {
 motor = GameObject.FindGameObjectWithTag("Player").transform;
-// Update measures it again each frame and starts one copy at a time.
-jarak = Vector3.Distance(motor.transform.position,road.position);
 }
 
 
  void Update () {
 	
  
+ // The distance is measured each frame, and one copy is pending at a time.
  jarak = Vector3.Distance(motor.transform.position,road.position);
  if(this.jarak<=20 && !tunggu)
  {
