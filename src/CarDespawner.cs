@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class CarDespawner : MonoBehaviour
 {
-	public UnityEngine.GameObject TargetCar;
+	public GameObject TargetCar;
 	
 	public virtual void Start()
 	{
@@ -13,16 +13,16 @@ public class CarDespawner : MonoBehaviour
 	public virtual void Update()
 	{
 		// Refreshed every frame.
-		TargetCar = GameObject.FindGameObjectWithTag("halang") as UnityEngine.GameObject;
+		TargetCar = GameObject.FindGameObjectWithTag("halang");
 	}
 	
-	public virtual void OnTriggerEnter( UnityEngine.Collider car )
+	public virtual void OnTriggerEnter( Collider car )
 	{
 		var script = (reSpawn)car.gameObject.GetComponent(typeof(reSpawn));
 		script.enabled = true;
 	}
 	
-	public virtual void OnTriggerExit( UnityEngine.Collider car )
+	public virtual void OnTriggerExit( Collider car )
 	{
 		var script = (reSpawn)car.gameObject.GetComponent(typeof(reSpawn));
 		script.enabled = false;

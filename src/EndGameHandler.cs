@@ -50,7 +50,7 @@ public class EndGameHandler : MonoBehaviour
 		topp1 = PlayerPrefs.GetInt("topspeed");
 		// Speed is scaled by 3 and truncated to an int. For example, 10 units per second records
 		// 30. topp1 holds the record from before this frame.
-		topp = (int)(body1.gameObject.rigidbody.velocity.magnitude * 3);
+		topp = (int)(body1.rigidbody.velocity.magnitude * 3);
 		if(PlayerPrefs.GetInt("topspeed") < topp)
 		{
 			PlayerPrefs.SetInt("topspeed",topp);
@@ -68,7 +68,7 @@ public class EndGameHandler : MonoBehaviour
 			mainCamera.fieldOfView = 22;
 			PlayerPrefs.SetInt("numHit",PlayerPrefs.GetInt("numHit") + 1);
 			endd.gameObject.active = true;
-			((motor) gameObject.GetComponent(typeof(motor) as System.Type) as motor).enabled = false;
+			((motor) gameObject.GetComponent(typeof(motor))).enabled = false;
 			body.audio.clip = crash;
 			body.audio.Play();
 			// Within 500 units of the object named road the epicFail texture is shown; beyond
@@ -108,7 +108,7 @@ public class EndGameHandler : MonoBehaviour
 			}
 			
 			// The struck object gets its own AudioSource and plays hornSound on a loop.
-			col.gameObject.AddComponent(typeof(AudioSource) as System.Type);
+			col.gameObject.AddComponent(typeof(AudioSource));
 			col.gameObject.audio.clip = hornSound;
 			col.gameObject.audio.Play();
 			col.gameObject.audio.loop = true;

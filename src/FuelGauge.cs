@@ -5,7 +5,7 @@ using System.Collections;
 public class FuelGauge : MonoBehaviour
 {
 	public  Camera mainCamera;
-	public float minyak = (float)100;
+	public float minyak = 100;
 	public int minyakInt;
 	public TextMesh fuelLabel;
 	public GameObject moto;
@@ -17,7 +17,7 @@ public class FuelGauge : MonoBehaviour
 	public void  Start (){
 		this.mainCamera = GameObject.FindGameObjectWithTag("MainCamera").camera;
 		// Every scene load starts with a full tank of 100.
-		PlayerPrefs.SetFloat("tank",(float)100);
+		PlayerPrefs.SetFloat("tank",100);
 		this.moto = GameObject.FindGameObjectWithTag("Player");
 		
 		
@@ -43,9 +43,9 @@ public class FuelGauge : MonoBehaviour
 			fail.texture = outOfFuelTexture;
 			moto.rigidbody.isKinematic = true;
 			moto.audio.clip = null;
-			top.gameObject.active = true;
+			top.active = true;
 			fail.gameObject.guiText.text = "SCORE : " + PlayerPrefs.GetInt("score").ToString();
-			top.gameObject.guiText.text = "ToP SPEED : " + PlayerPrefs.GetInt("topspeed").ToString() + " km";
+			top.guiText.text = "ToP SPEED : " + PlayerPrefs.GetInt("topspeed").ToString() + " km";
 			StartCoroutine(habis());
 		}
 		minyakInt = (int)minyak;

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class GuiTextWriter : MonoBehaviour
 {
-	public UnityEngine.GUIText guit;
+	public GUIText guit;
 	
 	// Use this for initialization
 	public virtual void Start()
@@ -18,7 +18,7 @@ public class GuiTextWriter : MonoBehaviour
 	{
 	}
 	
-	public virtual void OnCollisionEnter( UnityEngine.Collision hen )
+	public virtual void OnCollisionEnter( Collision hen )
 	{
 		if ( hen.gameObject.tag == "ground" )
 			guit.text = "s";

@@ -9,7 +9,7 @@ public class MotorbikeController : AiEngine
 	public WheelCollider rearRightWheel;
 	
 	public float speed;
-	public float Topspeed = (float)20;
+	public float Topspeed = 20;
 	public float sped;
 	public void  Start (){
 	}
@@ -19,7 +19,7 @@ public class MotorbikeController : AiEngine
 	/// example, sped 15 with Topspeed 20 gives a pitch of 1.75.
 	/// </summary>
 	public void  Update (){
-		transform.audio.pitch = (float)1 + sped / Topspeed;
+		transform.audio.pitch = 1 + sped / Topspeed;
 		sped = gameObject.rigidbody.velocity.magnitude;
 		// At or below 15 all four wheels are driven. Above it the torque is zero, so the bike
 		// coasts back toward 15.

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 [Serializable]
 public class PlatformSpawner : MonoBehaviour
 {
@@ -33,20 +32,14 @@ public class PlatformSpawner : MonoBehaviour
         // Each segment sits one segmentWidth further along z, e.g. from 0 with width 10: 10, 20,
         // 30.
         this.currentZ = this.currentZ + this.segmentWidth;
-        GameObject clone = null;
-        clone = ((GameObject)(Instantiate(this.prefab, new Vector3(((float)(0)), ((float)(0)), ((float)(this.currentZ))), Quaternion.identity)));
+        GameObject clone = (GameObject)Instantiate(this.prefab, new Vector3(0, 0, this.currentZ), Quaternion.identity);
         clone.transform.parent = this.parentObj;
         this.plat.Push(clone);
     }
     public virtual void Destroy()
     {
         // Always removes the oldest entry, index 0.
-        object car = this.plat[0];
-        if (!(car is UnityEngine.Object))
-        {
-            car = RuntimeServices.Coerce(car, typeof(UnityEngine.Object));
-        }
-        UnityEngine.Object.Destroy(((UnityEngine.Object)(car)));
+        UnityEngine.Object.Destroy((UnityEngine.Object)this.plat[0]);
         this.plat.RemoveAt(0);
     }
 }

@@ -4,16 +4,16 @@ using UnityEngine;
 [Serializable]
 public class TireSkidSound : MonoBehaviour
 {
-	public UnityEngine.AudioClip SkidClip;
+	public AudioClip SkidClip;
 	
-	public UnityEngine.GameObject bSkid;
+	public GameObject bSkid;
 	
 	public string nama;
 	
 	// Use this for initialization
 	public virtual void Start()
 	{
-		bSkid = GameObject.Find("collider") as UnityEngine.GameObject;
+		bSkid = GameObject.Find("collider");
 	}
 	
 	// Update is called once per frame
@@ -21,11 +21,11 @@ public class TireSkidSound : MonoBehaviour
 	{
 	}
 	
-	public virtual void OnCollisionEnter( UnityEngine.Collision hi )
+	public virtual void OnCollisionEnter( Collision hi )
 	{
 		if ( hi.gameObject.tag == "ground" )
 		{
-			nama = (hi.gameObject.tag as object).ToString();
+			nama = hi.gameObject.tag;
 			// The first ground contact adds the AudioSource that later ones reuse.
 			if ( !bSkid.audio )
 			bSkid.AddComponent(typeof(AudioSource));

@@ -39,6 +39,6 @@ public class destroyJalan : MonoBehaviour
 		}
 		
 		// A copy of road is placed spawnOffset further along z, with the same rotation.
-		Instantiate(road,new Vector3(road.position.x,road.position.y,road.position.z + spawnOffset),road.transform.rotation);
+		Instantiate(road,new Vector3(road.position.x,road.position.y,road.position.z + spawnOffset),road.rotation);
 	}
 }

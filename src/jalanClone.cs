@@ -39,8 +39,7 @@ void Start ()
  void Spawn () {
     // Each new piece sits one width further along z; with width 10 pieces land at z 10, 20, 30.
     current=current +width;
-    GameObject go = null;
-    go = (GameObject)Instantiate(prefab, new Vector3(0,0,current), Quaternion.identity);
+    GameObject go = (GameObject)Instantiate(prefab, new Vector3(0,0,current), Quaternion.identity);
     go.transform.parent = parentObj;
     platformHolder.Add(go);
 }

@@ -21,7 +21,7 @@ motor = GameObject.FindGameObjectWithTag("Player").transform;
 	
  
  // The distance is measured each frame, and one copy is pending at a time.
- jarak = Vector3.Distance(motor.transform.position,road.position);
+ jarak = Vector3.Distance(motor.position,road.position);
  if(this.jarak<=20 && !tunggu)
  {
  		tunggu = true;
@@ -33,7 +33,7 @@ motor = GameObject.FindGameObjectWithTag("Player").transform;
  		yield return new WaitForSeconds(5);
 		 // Each copy goes ten further than the last: 20, 30, 40 past the road.
 		 RoadOffset = RoadOffset + 10;
-				Instantiate(road, new Vector3(road.position.x, road.position.y, road.position.z + RoadOffset),road.transform.rotation);
+				Instantiate(road, new Vector3(road.position.x, road.position.y, road.position.z + RoadOffset),road.rotation);
 		tunggu = false;
  }
 }

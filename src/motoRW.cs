@@ -9,7 +9,7 @@ public class motoRW : MonoBehaviour
 	public WheelCollider rearRightWheel;
 	
 	public float speed;
-	public float Topspeed = (float)20;
+	public float Topspeed = 20;
 	public float sped;
 	public void  Start (){
 	}
@@ -19,7 +19,7 @@ public class motoRW : MonoBehaviour
 	/// are never driven here.
 	/// </summary>
 	public void  Update (){
-		transform.audio.pitch = (float)1 + sped / Topspeed;
+		transform.audio.pitch = 1 + sped / Topspeed;
 		sped = gameObject.rigidbody.velocity.magnitude;
 		// The wheels are driven only at 15 or less.
 		if(sped <= 15)

@@ -97,7 +97,7 @@ curGear = 1;
 // Gears run from 1 to torque.Length-1 and index 0 is never used, so limSpeed needs at least as
 // many entries as torque.
 totalGear = torque.Length-1;
-gameObject.rigidbody.centerOfMass = new Vector3(CenterOfMassObject.transform.localPosition.x, CenterOfMassObject.transform.localPosition.y, CenterOfMassObject.transform.localPosition.z);
+gameObject.rigidbody.centerOfMass = CenterOfMassObject.transform.localPosition;
 
 ShowGUI=true;
 

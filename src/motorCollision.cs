@@ -19,7 +19,7 @@ void OnCollisionEnter(Collision langgar)
 // Only objects tagged halang change the text.
 if (langgar.gameObject.tag=="halang")
 {
-hi.guiText.text ="j";
+hi.text ="j";
 }
 
 

@@ -25,7 +25,7 @@ menuu.active = true;
 // Time scale 0 freezes physics and obstacle movement; resume and reset set it back to 1.
 Time.timeScale=0;
  
- skrinn.gameObject.guiTexture.texture = henti;
+ skrinn.guiTexture.texture = henti;
 
  this.gameObject.active = false;
 

@@ -2,9 +2,9 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class @reSpawn : MonoBehaviour
+public class reSpawn : MonoBehaviour
 {
-	public UnityEngine.GameObject SpawnPrefab;
+	public GameObject SpawnPrefab;
 	
 	public bool IsActive;
 	

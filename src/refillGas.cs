@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class @refillGas : MonoBehaviour
+public class refillGas : MonoBehaviour
 {
 	public refillGas()
 	{

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class @roadd : MonoBehaviour
+public class roadd : MonoBehaviour
 {
 	public Transform prfab;
 	
@@ -17,8 +17,8 @@ public class @roadd : MonoBehaviour
 	// Use this for initialization
 	public virtual void Start()
 	{
-		end = GameObject.FindGameObjectWithTag("End").transform as Transform;
-		moto = GameObject.FindGameObjectWithTag("Player").transform as Transform;
+		end = GameObject.FindGameObjectWithTag("End").transform;
+		moto = GameObject.FindGameObjectWithTag("Player").transform;
 		jarak();
 	}
 	

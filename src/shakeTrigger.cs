@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class @shakeTrigger : MonoBehaviour
+public class shakeTrigger : MonoBehaviour
 {
 	private CameraShaker camS;
 	
@@ -12,7 +12,7 @@ public class @shakeTrigger : MonoBehaviour
 		camS = (CameraShaker)GameObject.Find("Main Camera").GetComponent(typeof(CameraShaker));
 	}
 	
-	public virtual void OnTriggerEnter( UnityEngine.Collider c )
+	public virtual void OnTriggerEnter( Collider c )
 	{
 		// The shake coroutine runs here, so destroying this object stops it.
 		if ( c.tag == "Player" )

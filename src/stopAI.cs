@@ -8,6 +8,6 @@ public class stopAI : MonoBehaviour
 	/// Any collider leaving the trigger disables AiEngine on aiObject. Nothing here re-enables it.
 	/// </summary>
 	public void  OnTriggerExit ( Collider Other  ){
-		((AiEngine) aiObject.GetComponent(typeof(AiEngine) as System.Type) as AiEngine).enabled = false;
+		((AiEngine) aiObject.GetComponent(typeof(AiEngine))).enabled = false;
 	}
 }

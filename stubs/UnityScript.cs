@@ -1,6 +1,5 @@
-// Stand-in for Unity's script runtime libraries that the converted scripts still name: UnityScript's
-// growable Array and Boo's RuntimeServices.Coerce (NuGet serves no Boo.Lang).
-using System;
+// Stand-in for Unity's script runtime library that the converted scripts still name: UnityScript's
+// growable Array.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -23,17 +22,6 @@ namespace UnityScript.Lang
 		public void RemoveAt(int index)
 		{
 			items.RemoveAt(index);
-		}
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static object Coerce(object value, Type toType)
-		{
-			return value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
 		}
 	}
 }
