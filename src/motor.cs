@@ -64,14 +64,13 @@ public bool com = false;
 /// </summary>
 void Awake () {
 
-	bool comp = true;
 
 	// Keeps the screen from dimming while riding with tilt or held buttons.
 	iPhoneSettings.screenCanDarken = false;
 PlayerPrefs.SetInt("bilang", 0);
 
 // The inspector control value overwrites the saved choice only when com is set.
-if(com==comp)
+if(com)
 {
 	PlayerPrefs.SetInt("control", control);
 }
@@ -415,7 +414,6 @@ void controlGUI1(){
 
 void gear(){
 
-bool ax = true;
 
 // Schemes 2 and 3 always drive, so shifting follows brake1's stopP instead of throttle.
 if (this.control == 2 || this.control ==3)
@@ -441,7 +439,7 @@ if (limSpeed[curGear] <= speed && stopP==0)
 else
 {
 		// Down only when off throttle with speed at or below the limit, never below gear 1.
-		if (limSpeed[curGear] <= speed && gasP==ax)
+		if (limSpeed[curGear] <= speed && gasP)
 		{
 			if (totalGear > curGear)
 			curGear++;

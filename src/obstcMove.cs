@@ -18,10 +18,9 @@ public class obstcMove : MonoBehaviour {
  
  void Update () {
  
- bool x = true;
  
  // Movement stops while paused, since the time scale is then 0.
- if(this.jalan == x && Time.timeScale==1)
+ if(this.jalan && Time.timeScale==1)
  {
 		this.gameObject.transform.Translate(0,0,MoveSpeed);
  	}

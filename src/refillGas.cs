@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class refillGas : MonoBehaviour
 {
-	public refillGas()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}

@@ -124,28 +124,27 @@ public bool ShowGUI = true;
 void HandleLeftButton()
 {
 
-				bool dx = true;
 			
 			// ShowGUI controls both whether the button is visible and whether taps on it are read.
-			if (ShowGUI ==dx)
+			if (ShowGUI)
 				{
-				kiri.guiTexture.enabled=true;
+				kiri.enabled=true;
 				}
 				else
 				{
-				kiri.guiTexture.enabled=false;
+				kiri.enabled=false;
 				
 				}
 				
 				// Only touches that begin on the button count, so holding it steps once.
-				if (ShowGUI ==dx && Input.touchCount > 0)
+				if (ShowGUI && Input.touchCount > 0)
 				{ 
 						for (int k = 0; k < Input.touchCount; k++) {
 			     			Touch tou;
 							tou = Input.GetTouch(k);
 							if (tou.phase == TouchPhase.Began)
 							{
-								if(kiri.guiTexture.HitTest(tou.position))
+								if(kiri.HitTest(tou.position))
 								{
 									// Stepping left wraps round: 2 goes to 1, 1 goes to 3.
 									if(pilih>1)
@@ -169,19 +168,18 @@ void HandleLeftButton()
 void HandleRightButton()
 {
 
-				bool dx = true;
 			
-				if (ShowGUI == dx)
+				if (ShowGUI)
 				{
-				kanan.guiTexture.enabled=true;
+				kanan.enabled=true;
 				}
 				else
 				{
-				kanan.guiTexture.enabled=false;
+				kanan.enabled=false;
 				
 				}
 			
-				if (ShowGUI == dx && Input.touchCount > 0)
+				if (ShowGUI && Input.touchCount > 0)
 				{ 
 						for (int k = 0; k < Input.touchCount; k++) {
 							
@@ -190,7 +188,7 @@ void HandleRightButton()
 							if (tou.phase == TouchPhase.Began)
 							{
 								
-								if(kanan.guiTexture.HitTest(tou.position))
+								if(kanan.HitTest(tou.position))
 								{
 								// Stepping right wraps round: 3 goes to 1.
 								if(pilih<3)
