@@ -18,9 +18,9 @@ public class GuiTextWriter : MonoBehaviour
 	{
 	}
 	
-	public virtual void OnCollisionEnter( Collision hen )
+	public virtual void OnCollisionEnter( Collision col )
 	{
-		if ( hen.gameObject.tag == "ground" )
+		if ( col.gameObject.tag == "ground" )
 			guit.text = "s";
 	}
 }

@@ -21,11 +21,11 @@ public class TireSkidSound : MonoBehaviour
 	{
 	}
 	
-	public virtual void OnCollisionEnter( Collision hi )
+	public virtual void OnCollisionEnter( Collision col )
 	{
-		if ( hi.gameObject.tag == "ground" )
+		if ( col.gameObject.tag == "ground" )
 		{
-			nama = hi.gameObject.tag;
+			nama = col.gameObject.tag;
 			// The first ground contact adds the AudioSource that later ones reuse.
 			if ( !bSkid.audio )
 			bSkid.AddComponent(typeof(AudioSource));

@@ -28,136 +28,136 @@ public class jalan1 : MonoBehaviour
 		gameObject.rigidbody.centerOfMass = centerOfMass;
 		
 		//SET BACK WHEEL FRICITION
-		var forwardFrictionRR2 = rearRightWheel.forwardFriction;
+		var friction = rearRightWheel.forwardFriction;
 		// WheelFrictionCurve is a struct. Each field is edited on a copy and the whole curve is
 		// assigned back; setting the field on the property alone would not reach the wheel.
-		forwardFrictionRR2.extremumSlip = 1;
-		rearRightWheel.forwardFriction = forwardFrictionRR2;
-		var forwardFrictionRL2 = rearLeftWheel.forwardFriction;
-		forwardFrictionRL2.extremumSlip = 1;
-		rearLeftWheel.forwardFriction = forwardFrictionRL2;
-		var forwardFrictionRR2ss = rearRightWheel.forwardFriction;
-		forwardFrictionRR2ss.extremumValue = 0.02f;
-		rearRightWheel.forwardFriction = forwardFrictionRR2ss;
-		var forwardFrictionRl2k = rearLeftWheel.forwardFriction;
-		forwardFrictionRl2k.extremumValue = 0.02f;
-		rearLeftWheel.forwardFriction = forwardFrictionRl2k;
-		var forwardFrictionRR2sd = rearRightWheel.forwardFriction;
-		forwardFrictionRR2sd.asymptoteSlip = 2;
-		rearRightWheel.forwardFriction = forwardFrictionRR2sd;
-		var forwardFrictionRl2p = rearLeftWheel.forwardFriction;
-		forwardFrictionRl2p.asymptoteSlip = 2;
-		rearLeftWheel.forwardFriction = forwardFrictionRl2p;
-		var forwardFrictionRR2v = rearRightWheel.forwardFriction;
-		forwardFrictionRR2v.asymptoteValue = 0.01f;
-		rearRightWheel.forwardFriction = forwardFrictionRR2v;
-		var forwardFrictionRl2m = rearLeftWheel.forwardFriction;
-		forwardFrictionRl2m.asymptoteValue = 0.01f;
-		rearLeftWheel.forwardFriction = forwardFrictionRl2m;
-		var forwardFrictionRR2x = rearRightWheel.forwardFriction;
-		forwardFrictionRR2x.stiffness = 50000;
-		rearRightWheel.forwardFriction = forwardFrictionRR2x;
-		var forwardFrictionRl2l = rearLeftWheel.forwardFriction;
-		forwardFrictionRl2l.stiffness = 50000;
-		rearLeftWheel.forwardFriction = forwardFrictionRl2l;
+		friction.extremumSlip = 1;
+		rearRightWheel.forwardFriction = friction;
+		friction = rearLeftWheel.forwardFriction;
+		friction.extremumSlip = 1;
+		rearLeftWheel.forwardFriction = friction;
+		friction = rearRightWheel.forwardFriction;
+		friction.extremumValue = 0.02f;
+		rearRightWheel.forwardFriction = friction;
+		friction = rearLeftWheel.forwardFriction;
+		friction.extremumValue = 0.02f;
+		rearLeftWheel.forwardFriction = friction;
+		friction = rearRightWheel.forwardFriction;
+		friction.asymptoteSlip = 2;
+		rearRightWheel.forwardFriction = friction;
+		friction = rearLeftWheel.forwardFriction;
+		friction.asymptoteSlip = 2;
+		rearLeftWheel.forwardFriction = friction;
+		friction = rearRightWheel.forwardFriction;
+		friction.asymptoteValue = 0.01f;
+		rearRightWheel.forwardFriction = friction;
+		friction = rearLeftWheel.forwardFriction;
+		friction.asymptoteValue = 0.01f;
+		rearLeftWheel.forwardFriction = friction;
+		friction = rearRightWheel.forwardFriction;
+		friction.stiffness = 50000;
+		rearRightWheel.forwardFriction = friction;
+		friction = rearLeftWheel.forwardFriction;
+		friction.stiffness = 50000;
+		rearLeftWheel.forwardFriction = friction;
 		
 		//SET FRONT WHEEL FRICITION
-		var forwardFrictionFR = frontRightWheel.forwardFriction;
-		forwardFrictionFR.extremumSlip = 1;
-		frontRightWheel.forwardFriction = forwardFrictionFR;
-		var forwardFrictionRl = frontLeftWheel.forwardFriction;
-		forwardFrictionRl.extremumSlip = 1;
-		frontLeftWheel.forwardFriction = forwardFrictionRl;
-		var forwardFrictionFRw = frontRightWheel.forwardFriction;
-		forwardFrictionFRw.extremumValue = 0.02f;
-		frontRightWheel.forwardFriction = forwardFrictionFRw;
-		var forwardFrictionFr = frontLeftWheel.forwardFriction;
-		forwardFrictionFr.extremumValue = 0.02f;
-		frontLeftWheel.forwardFriction = forwardFrictionFr;
-		var forwardFrictionFR2 = frontRightWheel.forwardFriction;
-		forwardFrictionFR2.asymptoteSlip = 2;
-		frontRightWheel.forwardFriction = forwardFrictionFR2;
-		var forwardFrictionFl = frontLeftWheel.forwardFriction;
-		forwardFrictionFl.asymptoteSlip = 2;
-		frontLeftWheel.forwardFriction = forwardFrictionFl;
-		var forwardFrictionFRv = frontRightWheel.forwardFriction;
-		forwardFrictionFRv.asymptoteValue = 0.01f;
-		frontRightWheel.forwardFriction = forwardFrictionFRv;
-		var forwardFrictionFl2 = frontLeftWheel.forwardFriction;
-		forwardFrictionFl2.asymptoteValue = 0.01f;
-		frontLeftWheel.forwardFriction = forwardFrictionFl2;
-		var forwardFrictionFRx = frontRightWheel.forwardFriction;
-		forwardFrictionFRx.stiffness = 50000;
-		frontRightWheel.forwardFriction = forwardFrictionFRx;
-		var forwardFrictionFlx = frontLeftWheel.forwardFriction;
-		forwardFrictionFlx.stiffness = 50000;
-		frontLeftWheel.forwardFriction = forwardFrictionFlx;
+		friction = frontRightWheel.forwardFriction;
+		friction.extremumSlip = 1;
+		frontRightWheel.forwardFriction = friction;
+		friction = frontLeftWheel.forwardFriction;
+		friction.extremumSlip = 1;
+		frontLeftWheel.forwardFriction = friction;
+		friction = frontRightWheel.forwardFriction;
+		friction.extremumValue = 0.02f;
+		frontRightWheel.forwardFriction = friction;
+		friction = frontLeftWheel.forwardFriction;
+		friction.extremumValue = 0.02f;
+		frontLeftWheel.forwardFriction = friction;
+		friction = frontRightWheel.forwardFriction;
+		friction.asymptoteSlip = 2;
+		frontRightWheel.forwardFriction = friction;
+		friction = frontLeftWheel.forwardFriction;
+		friction.asymptoteSlip = 2;
+		frontLeftWheel.forwardFriction = friction;
+		friction = frontRightWheel.forwardFriction;
+		friction.asymptoteValue = 0.01f;
+		frontRightWheel.forwardFriction = friction;
+		friction = frontLeftWheel.forwardFriction;
+		friction.asymptoteValue = 0.01f;
+		frontLeftWheel.forwardFriction = friction;
+		friction = frontRightWheel.forwardFriction;
+		friction.stiffness = 50000;
+		frontRightWheel.forwardFriction = friction;
+		friction = frontLeftWheel.forwardFriction;
+		friction.stiffness = 50000;
+		frontLeftWheel.forwardFriction = friction;
 		
 		//SET BACK WHEEL SIDEWAYS FRICITION
-		var forwardFrictionFR4 = rearRightWheel.sidewaysFriction;
-		forwardFrictionFR4.extremumSlip = 1;
-		rearRightWheel.sidewaysFriction = forwardFrictionFR4;
-		var forwardFrictionRl4 = rearLeftWheel.sidewaysFriction;
-		forwardFrictionRl4.extremumSlip = 1;
-		rearLeftWheel.sidewaysFriction = forwardFrictionRl4;
-		var forwardFrictionFr4 = rearRightWheel.sidewaysFriction;
-		forwardFrictionFr4.extremumValue = 0.02f;
-		rearRightWheel.sidewaysFriction = forwardFrictionFr4;
-		var forwardFrictionFl4 = rearLeftWheel.sidewaysFriction;
-		forwardFrictionFl4.extremumValue = 0.02f;
-		rearLeftWheel.sidewaysFriction = forwardFrictionFl4;
-		var forwardFrictionFr43 = rearRightWheel.sidewaysFriction;
-		forwardFrictionFr43.asymptoteSlip = 2;
-		rearRightWheel.sidewaysFriction = forwardFrictionFr43;
-		var forwardFrictionFl44 = rearLeftWheel.sidewaysFriction;
-		forwardFrictionFl44.asymptoteSlip = 2;
-		rearLeftWheel.sidewaysFriction = forwardFrictionFl44;
-		var forwardFrictionFr2 = rearRightWheel.sidewaysFriction;
-		forwardFrictionFr2.asymptoteValue = 0.01f;
-		rearRightWheel.sidewaysFriction = forwardFrictionFr2;
-		var forwardFrictionFl45 = rearLeftWheel.sidewaysFriction;
-		forwardFrictionFl45.asymptoteValue = 0.01f;
-		rearLeftWheel.sidewaysFriction = forwardFrictionFl45;
-		var forwardFrictionFr42 = rearRightWheel.sidewaysFriction;
+		friction = rearRightWheel.sidewaysFriction;
+		friction.extremumSlip = 1;
+		rearRightWheel.sidewaysFriction = friction;
+		friction = rearLeftWheel.sidewaysFriction;
+		friction.extremumSlip = 1;
+		rearLeftWheel.sidewaysFriction = friction;
+		friction = rearRightWheel.sidewaysFriction;
+		friction.extremumValue = 0.02f;
+		rearRightWheel.sidewaysFriction = friction;
+		friction = rearLeftWheel.sidewaysFriction;
+		friction.extremumValue = 0.02f;
+		rearLeftWheel.sidewaysFriction = friction;
+		friction = rearRightWheel.sidewaysFriction;
+		friction.asymptoteSlip = 2;
+		rearRightWheel.sidewaysFriction = friction;
+		friction = rearLeftWheel.sidewaysFriction;
+		friction.asymptoteSlip = 2;
+		rearLeftWheel.sidewaysFriction = friction;
+		friction = rearRightWheel.sidewaysFriction;
+		friction.asymptoteValue = 0.01f;
+		rearRightWheel.sidewaysFriction = friction;
+		friction = rearLeftWheel.sidewaysFriction;
+		friction.asymptoteValue = 0.01f;
+		rearLeftWheel.sidewaysFriction = friction;
+		friction = rearRightWheel.sidewaysFriction;
 		// Sideways stiffness is one fifth of the forward stiffness set above (10000 against
 		// 50000). Grip across the wheel is therefore softer than grip along it.
-		forwardFrictionFr42.stiffness = 10000;
-		rearRightWheel.sidewaysFriction = forwardFrictionFr42;
-		var forwardFrictionFl46 = rearLeftWheel.sidewaysFriction;
-		forwardFrictionFl46.stiffness = 10000;
-		rearLeftWheel.sidewaysFriction = forwardFrictionFl46;
+		friction.stiffness = 10000;
+		rearRightWheel.sidewaysFriction = friction;
+		friction = rearLeftWheel.sidewaysFriction;
+		friction.stiffness = 10000;
+		rearLeftWheel.sidewaysFriction = friction;
 		
 		//SET FRONT WHEEL SIDEWAYS FRICITION
-		var forwardFrictionFR4e = frontRightWheel.sidewaysFriction;
-		forwardFrictionFR4e.extremumSlip = 1;
-		frontRightWheel.sidewaysFriction = forwardFrictionFR4e;
-		var forwardFrictionFl4r = frontLeftWheel.sidewaysFriction;
-		forwardFrictionFl4r.extremumSlip = 1;
-		frontLeftWheel.sidewaysFriction = forwardFrictionFl4r;
-		var forwardFrictionFri4r = frontRightWheel.sidewaysFriction;
-		forwardFrictionFri4r.extremumValue = 0.02f;
-		frontRightWheel.sidewaysFriction = forwardFrictionFri4r;
-		var forwardFrictionFlr4r = frontLeftWheel.sidewaysFriction;
-		forwardFrictionFlr4r.extremumValue = 0.02f;
-		frontLeftWheel.sidewaysFriction = forwardFrictionFlr4r;
-		var forwardFrictionFrt4r = frontRightWheel.sidewaysFriction;
-		forwardFrictionFrt4r.asymptoteSlip = 2;
-		frontRightWheel.sidewaysFriction = forwardFrictionFrt4r;
-		var forwardFrictionFlre4 = frontLeftWheel.sidewaysFriction;
-		forwardFrictionFlre4.asymptoteSlip = 2;
-		frontLeftWheel.sidewaysFriction = forwardFrictionFlre4;
-		var forwardFrictionFr22 = frontRightWheel.sidewaysFriction;
-		forwardFrictionFr22.asymptoteValue = 0.01f;
-		frontRightWheel.sidewaysFriction = forwardFrictionFr22;
-		var forwardFrictionFl94 = frontLeftWheel.sidewaysFriction;
-		forwardFrictionFl94.asymptoteValue = 0.01f;
-		frontLeftWheel.sidewaysFriction = forwardFrictionFl94;
-		var forwardFrictionFy42 = frontRightWheel.sidewaysFriction;
-		forwardFrictionFy42.stiffness = 10000;
-		frontRightWheel.sidewaysFriction = forwardFrictionFy42;
-		var forwardFrictionFol36 = frontLeftWheel.sidewaysFriction;
-		forwardFrictionFol36.stiffness = 10000;
-		frontLeftWheel.sidewaysFriction = forwardFrictionFol36;
+		friction = frontRightWheel.sidewaysFriction;
+		friction.extremumSlip = 1;
+		frontRightWheel.sidewaysFriction = friction;
+		friction = frontLeftWheel.sidewaysFriction;
+		friction.extremumSlip = 1;
+		frontLeftWheel.sidewaysFriction = friction;
+		friction = frontRightWheel.sidewaysFriction;
+		friction.extremumValue = 0.02f;
+		frontRightWheel.sidewaysFriction = friction;
+		friction = frontLeftWheel.sidewaysFriction;
+		friction.extremumValue = 0.02f;
+		frontLeftWheel.sidewaysFriction = friction;
+		friction = frontRightWheel.sidewaysFriction;
+		friction.asymptoteSlip = 2;
+		frontRightWheel.sidewaysFriction = friction;
+		friction = frontLeftWheel.sidewaysFriction;
+		friction.asymptoteSlip = 2;
+		frontLeftWheel.sidewaysFriction = friction;
+		friction = frontRightWheel.sidewaysFriction;
+		friction.asymptoteValue = 0.01f;
+		frontRightWheel.sidewaysFriction = friction;
+		friction = frontLeftWheel.sidewaysFriction;
+		friction.asymptoteValue = 0.01f;
+		frontLeftWheel.sidewaysFriction = friction;
+		friction = frontRightWheel.sidewaysFriction;
+		friction.stiffness = 10000;
+		frontRightWheel.sidewaysFriction = friction;
+		friction = frontLeftWheel.sidewaysFriction;
+		friction.stiffness = 10000;
+		frontLeftWheel.sidewaysFriction = friction;
 	}
 	/// <summary>
 	/// The waypoint list is rebuilt every frame before navigating, so waypoints always exists when
@@ -199,16 +199,16 @@ public class jalan1 : MonoBehaviour
 	/// The children are packed from index 0 in hierarchy order. Inactive children are not returned.
 	/// </summary>
 	public void  GetWaypoints (){
-		Transform[] waypointCount = waypointContainer.GetComponentsInChildren<Transform>();	//grab our waypoint count
+		Transform[] children = waypointContainer.GetComponentsInChildren<Transform>();	//grab the container and its waypoints
 		waypoints = waypointContainer.GetComponentsInChildren<Transform>();					//adjust waypoint list to right size
 		
-		int uu = 0;
-		foreach(Transform ua in waypointCount)
+		int index = 0;
+		foreach(Transform child in children)
 		{
-			if(ua != waypointContainer.transform) 
+			if(child != waypointContainer.transform) 
 			{
-				waypoints[uu] = ua;
-				uu++;
+				waypoints[index] = child;
+				index++;
 			}
 		}
 	}

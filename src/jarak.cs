@@ -22,7 +22,7 @@ public TextMesh scoreView;
  {
  PlayerPrefs.SetInt("score", score);
  scoreView.text = score.ToString();
- calSCore();
+ calScore();
  viewJarak.text = DistanceMeters + " m";
  // Distance from this object to the player is read after the text is set, so the display is one
  // frame behind.
@@ -36,7 +36,7 @@ public TextMesh scoreView;
  
 }
 
-void calSCore()
+void calScore()
 {
 // Speed is velocity magnitude times three, as motor shows it; faster riding scales distance by
 // more, e.g. 500 m at 120 scores 150. At 250 or above no branch runs and score keeps its last

@@ -112,10 +112,10 @@ void Update ()
 { 
 
 // The body rolls opposite to steering: a steer angle of 10 gives a z angle of -10.
-float an =-front.steerAngle;
-Vector3 muk=transform.localEulerAngles;
-muk.z = an;
-transform.localEulerAngles=muk;
+float lean =-front.steerAngle;
+Vector3 bodyAngles=transform.localEulerAngles;
+bodyAngles.z = lean;
+transform.localEulerAngles=bodyAngles;
 
  mss =gameObject.rigidbody.centerOfMass;
 
@@ -136,10 +136,10 @@ gearS.text ="["+curGear+"]";
  
  
  float angle = front.steerAngle;
-Vector3 hawo = handle.localEulerAngles;
+Vector3 handleAngles = handle.localEulerAngles;
 
-hawo.y = angle;
-handle.localEulerAngles	= hawo;
+handleAngles.y = angle;
+handle.localEulerAngles	= handleAngles;
 
 
  // Scheme 0 uses the keyboard axes for throttle and steering, and z for the front brake.

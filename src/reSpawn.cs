@@ -13,10 +13,10 @@ public class reSpawn : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update()
 	{
-		Updat();
+		Spawn();
 	}
 	
-	public virtual void Updat()
+	public virtual void Spawn()
 	{
 		// At most two spawns over the component's lifetime; SpawnCount is never reset.
 		if ( SpawnCount < 2 )
