@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Jobs : Play
+public class Features : Play
 {
 	[Fact]
 	public void StartSetsTheSchemeAndOpensTheMenuAfterThreeSeconds()
