@@ -176,11 +176,8 @@ namespace UnityEngine
 			set { owner.tag = value; }
 		}
 
-		public Rigidbody rigidbody { get { return owner.rigidbody; } }
 		public AudioSource audio { get { return owner.audio; } }
 		public GUIText guiText { get { return owner.guiText; } }
-		public GUITexture guiTexture { get { return owner.guiTexture; } }
-		public Camera camera { get { return owner.camera; } }
 
 		public Component GetComponent(Type type)
 		{
